@@ -10,6 +10,7 @@ using Dorvitec.Pos;
 using Dorvitec.Windows;
 using Torvoza.Fgs.Agent;
 using Torvoza.Com.Agent;
+using WsDorvitecModule = Dorvitec.Generic.WsDorvitecModule;
 
 
 

@@ -10,10 +10,15 @@ namespace Dorvitec.AccessRight
         /// 应用程序的主入口点。
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
-            
-            return;
+            Application.EnableVisualStyles();
+            Dorvitec.Windows.FormConsoleBase console = new Dorvitec.Windows.FormConsoleBase(Dorvitec.Generic.GlobalDorvitec.SignIn(Properties.Settings.Default.UserNo));
+            string moduleID = args.Length > 0 ? args[0] : "SRight";
+            if (moduleID == "GroupRight") new GroupRightForm(console);
+            else if (moduleID == "ChannelGroupRight") new FormChannelGroup(console);
+            else new RightForm(console);
+            Application.Run(console);
         }
     }
 }

@@ -104,7 +104,7 @@ namespace Dorvitec.AccessRight
 			//初始化区域信息
             DataTable dt = Torvoza.Fgs.Agent.Generic.GetTableData("DictRegion");
             Utility.InitCombobox(this.cboRegion, dt, "");
-			_DtHaveAllRight = Right.GetUserAllRight(GlobalObject.UserID).Tables[0];            
+			_DtHaveAllRight = Torvoza.Fgs.Agent.Right.GetUserAllRight(GlobalObject.UserID).Tables[0];            
 
 			//公司权限
 			InitCompany();
@@ -616,13 +616,13 @@ namespace Dorvitec.AccessRight
 
 		private bool GetAgentNoControlEnable()
 		{
-			DataTable dtUserNo = Right.GetChannelInfoByUserNo(_UserNo);
+			DataTable dtUserNo = Torvoza.Fgs.Agent.Right.GetChannelInfoByUserNo(_UserNo);
 			if (dtUserNo.Rows.Count == 0)
 			{
 				return true;
 			}
             string channelNO = GenericObject.ConvertToString(dtUserNo.Rows[0]["Customer_Id"]).Trim();
-            DataTable dt = Right.GetAllCustListByChannel(channelNO);
+            DataTable dt = Torvoza.Fgs.Agent.Right.GetAllCustListByChannel(channelNO);
             if (dt.Select("Customer_ID = '" + channelNO + "'").Length < 1)
             {
                 return false;
@@ -960,7 +960,7 @@ namespace Dorvitec.AccessRight
 		/// <param name="id"></param>
 		public void DisplayData(string id)
 		{
-			_DsMain = Right.SelectByUserNo(id);
+			_DsMain = Torvoza.Fgs.Agent.Right.SelectByUserNo(id);
 			_DsMain.EnforceConstraints = false;
 			DataRow dr;
 			if (_DsMain.Tables[0].Rows.Count > 0)

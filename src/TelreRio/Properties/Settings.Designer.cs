@@ -12,5 +12,31 @@ namespace Dorvitec.AccessRight.Properties
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// 数据库连接字符串（本机 PostgreSQL）
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Host=localhost;Port=5432;Database=dorvitec;Username=dorvitec;Password=dorvitec")]
+        public string ConnectionString
+        {
+            get
+            {
+                return ((string)(this["ConnectionString"]));
+            }
+        }
+
+        /// <summary>
+        /// 登录用户编号（登录的替身）
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("SYSTEM")]
+        public string UserNo
+        {
+            get
+            {
+                return ((string)(this["UserNo"]));
+            }
+        }
     }
 }
