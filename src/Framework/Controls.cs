@@ -169,7 +169,7 @@ namespace Torvoza.Controls
         {
             Controls.Add(new Label { Text = "渠道编号/名称:", Location = new Point(8, 8), AutoSize = true });
             Controls.Add(txtFilter);
-            Button btnFind = new Button { Text = "查找", Location = new Point(8, 58) };
+            Button btnFind = new Button { Text = "查找", Location = new Point(8, 58), Size = new Size(80, 28) };
             btnFind.Click += delegate { Find(); };
             Controls.Add(btnFind);
         }

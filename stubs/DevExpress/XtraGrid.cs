@@ -287,20 +287,23 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void PopulateColumns()
         {
-            Columns.Clear();
-            if (_table != null)
-            {
-                foreach (DataColumn dc in _table.Columns)
-                {
-                    GridColumn c = new GridColumn();
-                    c.FieldName = dc.ColumnName;
-                    c.Name = "col" + dc.ColumnName;
-                    c.Caption = dc.ColumnName;
-                    Columns.Add(c);
-                }
-            }
+            CreateColumns();
             ApplySort();
             RebuildDisplay();
+        }
+
+        private void CreateColumns()
+        {
+            Columns.Clear();
+            if (_table == null) return;
+            foreach (DataColumn dc in _table.Columns)
+            {
+                GridColumn c = new GridColumn();
+                c.FieldName = dc.ColumnName;
+                c.Name = "col" + dc.ColumnName;
+                c.Caption = dc.ColumnName;
+                Columns.Add(c);
+            }
         }
 
         public DataRow GetDataRow(int rowHandle)
@@ -409,18 +412,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _table = ds as DataTable;
             if (_table == null && ds is DataView) _table = ((DataView)ds).Table;
             _view = _table == null ? null : new DataView(_table);
-            if (_table != null && !ColumnsMatch())
-            {
-                Columns.Clear();
-                foreach (DataColumn dc in _table.Columns)
-                {
-                    GridColumn c = new GridColumn();
-                    c.FieldName = dc.ColumnName;
-                    c.Name = "col" + dc.ColumnName;
-                    c.Caption = dc.ColumnName;
-                    Columns.Add(c);
-                }
-            }
+            if (_table != null && !ColumnsMatch()) CreateColumns();
             ApplySort();
             if (_view != null) _view.ListChanged += OnListChanged;
             RebuildDisplay();
