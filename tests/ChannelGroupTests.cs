@@ -18,13 +18,6 @@ namespace Dorvitec.AccessRight.Tests
 
         private static FormChannelGroup OpenChannelGroups() { return Open("SYSTEM", c => new FormChannelGroup(c)); }
 
-        private static string Column(DataTable dt, string name)
-        {
-            string s = "";
-            foreach (DataRow dr in dt.Select("", name)) s += dr[name] + ";";
-            return s;
-        }
-
         [Fact]
         public void GroupsAreListedOnOpenAndShowingOneFillsItsScopes()
         {
@@ -67,7 +60,7 @@ namespace Dorvitec.AccessRight.Tests
         {
             DbHelper.Execute("INSERT INTO \"RightChannelGroup\" VALUES ('USER01', 'C01')");
             FormChannelGroup form = OpenChannelGroups();
-            form.ButtonsClick(new ButtonDorvitec { ButtonName = "Display" }, new ObjectEventArgs { ObjectDorvitec = "C01" });
+            Show(form, "C01");
             Press(form, Bar, "Modify");
             Get<TextEdit>(form, "txtChannelGroupName").Text = "改名";
             Press(form, Bar, "Reset");

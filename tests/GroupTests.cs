@@ -78,7 +78,7 @@ namespace Dorvitec.AccessRight.Tests
         public void ModifyResetAndDeleteRefusedWhileAUserBelongs()
         {
             GroupRightForm form = OpenGroups();
-            form.ButtonsClick(new ButtonDorvitec { ButtonName = "Display" }, new ObjectEventArgs { ObjectDorvitec = "G01" });
+            Show(form, "G01");
             Press(form, Bar, "Modify");
             Assert.False(Get<TextBoxDorvitec>(form, "txtGroupID").Enabled);
             Get<TextBoxDorvitec>(form, "txtGroupName").Text = "改名";

@@ -65,6 +65,20 @@ namespace Dorvitec.AccessRight.Tests
             return work;
         }
 
+        /// <summary>Shows a record in the work area, as the find panel does.</summary>
+        public static void Show(AreaWorkBase work, string id)
+        {
+            work.ButtonsClick(new ButtonDorvitec { ButtonName = "Display" }, new ObjectEventArgs { ObjectDorvitec = id });
+        }
+
+        /// <summary>The values of a column, sorted, each followed by ";".</summary>
+        public static string Column(DataTable dt, string name)
+        {
+            string s = "";
+            foreach (DataRow dr in dt.Select("", name)) s += dr[name] + ";";
+            return s;
+        }
+
         /// <summary>Answers the next modal dialog of type TForm with answer (which sets its fields and DialogResult).</summary>
         public static void OnDialog<TForm>(Action<TForm> answer) where TForm : Form
         {

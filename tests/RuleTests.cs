@@ -14,13 +14,6 @@ namespace Dorvitec.AccessRight.Tests
     /// </summary>
     public class RuleTests
     {
-        private static string Column(DataTable dt, string name)
-        {
-            string s = "";
-            foreach (DataRow dr in dt.Select("", name)) s += dr[name] + ";";
-            return s;
-        }
-
         private static DataSet Filter(params string[] nameValues)
         {
             DataSet ds = Utility.GetFilterDataSet();

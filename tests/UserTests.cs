@@ -25,11 +25,6 @@ namespace Dorvitec.AccessRight.Tests
 
         private static void SetText(RightForm form, string name, string text) { Get<Control>(form, name).Text = text; }
 
-        private static void Show(AreaWorkBase work, string id)
-        {
-            work.ButtonsClick(new ButtonDorvitec { ButtonName = "Display" }, new ObjectEventArgs { ObjectDorvitec = id });
-        }
-
         private static int Row(GridView view, string field, string value)
         {
             return view.LocateByValue(0, view.Columns[field], value);

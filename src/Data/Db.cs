@@ -240,6 +240,17 @@ namespace Torvoza.Fgs.Agent
             if (string.IsNullOrEmpty(userNo) || Torvoza.Eip.BusinessCommon.IsSuperAdministrator(userNo)) return "";
             return " AND " + organizationExpression + " = (SELECT \"OrganizationID\" FROM \"Right\" WHERE \"UserNo\" = @__user)";
         }
+
+        /// <summary>
+        /// 查找组（__UserNo：超级管理员看全部，其他用户看本组织的组）
+        /// </summary>
+        internal static DataTable FindGroups(DataSet filter, string table)
+        {
+            string current = GetFilter(filter, "__UserNo");
+            string sql = "SELECT \"GroupID\", \"GroupName\", \"ChannelID\", \"OrganizationID\" FROM \"" + table + "\" WHERE 1 = 1"
+                + OrganizationCondition(current, "\"OrganizationID\"") + " ORDER BY \"GroupID\"";
+            return GetTable(sql, table, UserParameter(current));
+        }
         #endregion
     }
 }

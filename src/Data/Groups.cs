@@ -19,10 +19,7 @@ namespace Torvoza.Fgs.Agent
         /// </summary>
         public static DataTable Find(DataSet filter)
         {
-            string current = DbHelper.GetFilter(filter, "__UserNo");
-            string sql = "SELECT \"GroupID\", \"GroupName\", \"ChannelID\", \"OrganizationID\" FROM \"GroupRight\" WHERE 1 = 1"
-                + DbHelper.OrganizationCondition(current, "\"OrganizationID\"") + " ORDER BY \"GroupID\"";
-            return DbHelper.GetTable(sql, "GroupRight", DbHelper.UserParameter(current));
+            return DbHelper.FindGroups(filter, "GroupRight");
         }
 
         /// <summary>
@@ -124,10 +121,7 @@ namespace Torvoza.Fgs.Agent
         /// </summary>
         public static DataTable Find(DataSet filter)
         {
-            string current = DbHelper.GetFilter(filter, "__UserNo");
-            string sql = "SELECT \"GroupID\", \"GroupName\", \"ChannelID\", \"OrganizationID\" FROM \"ChannelGroup\" WHERE 1 = 1"
-                + DbHelper.OrganizationCondition(current, "\"OrganizationID\"") + " ORDER BY \"GroupID\"";
-            return DbHelper.GetTable(sql, "ChannelGroup", DbHelper.UserParameter(current));
+            return DbHelper.FindGroups(filter, "ChannelGroup");
         }
 
         /// <summary>
