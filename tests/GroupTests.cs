@@ -114,17 +114,18 @@ namespace Dorvitec.AccessRight.Tests
         }
 
         [Fact]
-        public void TakenGroupIDIsReportedAndAUserWithoutRightsCannotTick()
+        public void TakenGroupIDIsReportedAndAUserWithoutARightCannotTickIt()
         {
-            DbHelper.Execute("INSERT INTO \"Right\" (\"UserNo\", \"UserName\", \"OrganizationID\", \"Organization\") VALUES ('U14', '无权', '6f1c2e3a-0b5d-4a7e-9c11-2d3b4a5c6e7f', '总部')");
+            DbHelper.Execute("INSERT INTO \"Right\" (\"UserNo\", \"UserName\", \"OrganizationID\", \"Organization\") VALUES ('U14', '无权', '6f1c2e3a-0b5d-4a7e-9c11-2d3b4a5c6e7f', '总部');"
+                + "INSERT INTO \"GroupRightDetail\" (\"GroupID\", \"ModuleID\", \"AddNew\") VALUES ('GU', 'GroupRight', true); INSERT INTO \"RightGroup\" VALUES ('U14', 'GU')");
             GroupRightForm form = OpenGroups("U14");
             Press(form, Bar, "Add");
             Get<TextBoxDorvitec>(form, "txtGroupID").Text = "G01";
             Call(form, "txtGroupID_Validating", null, new CancelEventArgs());
             Assert.Contains("该编号已经存在", Messages);
             TreeList tree = Tree(form);
-            tree.ToggleCheck(Node(tree.Nodes, "SRight"), "AddNew");
-            Assert.Equal(false, Node(tree.Nodes, "SRight").GetValue("AddNew"));
+            tree.ToggleCheck(Node(tree.Nodes, "SRight"), "MODIFY");
+            Assert.Equal(false, Node(tree.Nodes, "SRight").GetValue("MODIFY"));
             Assert.Contains("该用户没有此操作权限", Messages);
         }
     }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Data;
 using Dorvitec.Common;
 using Dorvitec.Generic;
 using DevExpress.XtraTab;
+using Dorvitec.Windows;
 using Torvoza.Eip;
 using Torvoza.Fgs.Agent;
 using Xunit;
@@ -93,9 +95,11 @@ namespace Dorvitec.AccessRight.Tests
             Assert.True(AccessRightManager.IsHaveRight("GroupRight", "Modify"));
             Assert.True(AccessRightManager.IsHaveRight("SRight", "ReadRec"));
             Assert.False(AccessRightManager.IsHaveRight("SRight", "AddNew"));
+            Dictionary<string, ButtonDorvitec> buttons = Get<Dictionary<string, ButtonDorvitec>>(form[ToolsPosition.Top], "_Buttons");
+            Assert.False(buttons["Add"].Enabled || buttons["Modify"].Enabled || buttons["Delete"].Enabled);
             Assert.False(Get<XtraTabPage>(form, "tpChannelGroup").PageVisible);
-            Assert.Equal("DV;TZ;全部;", Column(Get<Dorvitec.Windows.GrivColor>(form, "mslBrand").List1Table, "Brand"));
-            Assert.Equal("C01;", Column(Get<Dorvitec.Windows.GrivColor>(form, "mslCompany").List1Table, "Company_ID"));
+            Assert.Equal("DV;TZ;全部;", Column(Get<GrivColor>(form, "mslBrand").List1Table, "Brand"));
+            Assert.Equal("C01;", Column(Get<GrivColor>(form, "mslCompany").List1Table, "Company_ID"));
         }
     }
 }

@@ -55,6 +55,7 @@ namespace Dorvitec.AccessRight.Tests
         public void AddSavesUserWithGroupsChannelGroupsAndScopes()
         {
             RightForm form = OpenRight();
+            Show(form, "USER01");
             Press(form, Bar, "Add");
             SetText(form, "txtUserNo", "U2");
             SetText(form, "txtUserName", "李四");
@@ -74,6 +75,7 @@ namespace Dorvitec.AccessRight.Tests
             DataSet ds = Right.SelectByUserNo("U2");
             Assert.Equal("李四", ds.Tables["Right"].Rows[0]["UserName"]);
             Assert.Equal("总部", ds.Tables["Right"].Rows[0]["Organization"]);
+            Assert.Equal("手机", ds.Tables["Right"].Rows[0]["MobileTelType"]);
             Assert.Equal("G01", ds.Tables["RightGroup"].Rows[0]["GroupID"]);
             Assert.Equal("C01", ds.Tables["RightChannelGroup"].Rows[0]["GroupID"]);
             Assert.Equal("TZ", ds.Tables["RightBrand"].Rows[0]["Brand"]);
@@ -147,6 +149,13 @@ namespace Dorvitec.AccessRight.Tests
             OnDialog<FromCustomer>(f => { f.FilterText = "K001"; Call(f, "Accept"); });
             Call(form, "bteCustomer_ID_ButtonClick", null, null);
             Assert.Equal("K001", Text(form, "bteCustomer_ID"));
+            CustomerSelectFilter filter = Get<CustomerSelectFilter>(form, "Cusfilter");
+            foreach (string[] found in new[] { new[] { "北京", "K001;全部;" }, new[] { "K00", "K001;K002;全部;" } })
+            {
+                Get<Control>(filter, "txtFilter").Text = found[0];
+                filter.Find();
+                Assert.Equal(found[1], Column(Get<MultiSelect>(form, "mslCustomer").SelectProperties.DataSource, "Customer_ID"));
+            }
 
             SetText(form, "bteCompany", "C09");
             Call(form, "bteCompany_Validated", null, null);

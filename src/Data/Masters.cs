@@ -22,7 +22,7 @@ namespace Torvoza.Fgs.Agent
         }
 
         /// <summary>
-        /// 查找客户（条件：IsAgent、Shutout、Customer_ID、Customer_na、OrganizationID、__Userno、IsEditRight、NotCheckRight）
+        /// 查找客户（条件：IsAgent、Shutout、Customer_ID 或 Customer_na 包含、OrganizationID、__Userno、IsEditRight、NotCheckRight）
         /// </summary>
         public static DataTable Find(DataSet filter)
         {
@@ -33,8 +33,8 @@ namespace Torvoza.Fgs.Agent
             string sql = "SELECT \"Customer_ID\" AS \"Customer_Id\", \"Abbrev\", \"Customer_na\", \"ChannelID\", \"OrganizationID\" FROM \"Customer\" WHERE 1 = 1";
             if (DbHelper.GetFilter(filter, "IsAgent") == "1") sql += " AND \"IsAgent\"";
             if (DbHelper.GetFilter(filter, "Shutout") == "0") sql += " AND NOT \"ShutOut\"";
-            if (!string.IsNullOrEmpty(id)) sql += " AND \"Customer_ID\" ILIKE '%' || @id || '%'";
-            if (!string.IsNullOrEmpty(name)) sql += " AND \"Customer_na\" ILIKE '%' || @name || '%'";
+            if (!string.IsNullOrEmpty(id) || !string.IsNullOrEmpty(name))
+                sql += " AND (\"Customer_ID\" ILIKE '%' || NULLIF(@id, '') || '%' OR \"Customer_na\" ILIKE '%' || NULLIF(@name, '') || '%')";
             if (!string.IsNullOrEmpty(organizationID)) sql += " AND \"OrganizationID\" = @org";
             if (DbHelper.GetFilter(filter, "NotCheckRight") != "1")
                 sql += DbHelper.RightCondition(user, DbHelper.GetFilter(filter, "IsEditRight") == "1" ? "RightCustEdit" : "RightCust", "\"Customer_ID\"");

@@ -208,6 +208,7 @@ namespace Torvoza.Controls
             DataSet ds = Utility.GetFilterDataSet();
             DataTable filter = ds.Tables[0];
             Utility.AddFilter("Customer_ID", txtFilter.Text.Trim(), filter);
+            Utility.AddFilter("Customer_na", txtFilter.Text.Trim(), filter);
             if (!ShowDisabled) Utility.AddFilter("Shutout", "0", filter);
             if (CheckAccessRight) Utility.AddFilter("__Userno", GlobalObject.UserID, filter);
             else Utility.AddFilter("NotCheckRight", "1", filter);

@@ -19,6 +19,7 @@ namespace Dorvitec.Pos
         private readonly Dictionary<string, ButtonDorvitec> _Buttons = new Dictionary<string, ButtonDorvitec>();
         private readonly FlowLayoutPanel _Panel = new FlowLayoutPanel { Dock = DockStyle.Fill };
         private string _State = "NormalState";
+        private readonly string _ModuleID;
         public bool ShowCopyButton;
         public bool ShowCopyButtonAtEdit;
         public bool ShowCopyButtonAtEditAll;
@@ -27,6 +28,7 @@ namespace Dorvitec.Pos
         public BvipShopButtonTools(AreaWorkBase awb, string moduleId)
         {
             ToolsWork = awb;
+            _ModuleID = moduleId;
             Size = new Size(96, 40);
             Controls.Add(_Panel);
             LoadCaptionsProperty("BvipShopButtonTools");
@@ -45,19 +47,20 @@ namespace Dorvitec.Pos
         }
 
         /// <summary>
-        /// 按状态设置按钮可用：NormalState 浏览状态，其它为编辑状态
+        /// 按状态与登录用户在本模块的权限设置按钮可用：NormalState 浏览状态，其它为编辑状态
         /// </summary>
         public void SetButtons(string state)
         {
             _State = state;
             bool normal = state == "NormalState";
-            _Buttons["Add"].Enabled = normal;
-            _Buttons["Modify"].Enabled = normal;
-            _Buttons["Delete"].Enabled = normal;
+            bool addNew = normal && Torvoza.Eip.AccessRightManager.IsHaveRight(_ModuleID, "AddNew");
+            _Buttons["Add"].Enabled = addNew;
+            _Buttons["Modify"].Enabled = normal && Torvoza.Eip.AccessRightManager.IsHaveRight(_ModuleID, "MODIFY");
+            _Buttons["Delete"].Enabled = normal && Torvoza.Eip.AccessRightManager.IsHaveRight(_ModuleID, "DeleteRec");
             _Buttons["Save"].Enabled = !normal;
             _Buttons["Reset"].Enabled = !normal;
             _Buttons["Copy"].Visible = ShowCopyButton;
-            _Buttons["Copy"].Enabled = ShowCopyButtonAtEditAll || (!normal && ShowCopyButtonAtEdit);
+            _Buttons["Copy"].Enabled = ShowCopyButtonAtEditAll && (addNew || !normal) || (!normal && ShowCopyButtonAtEdit);
         }
 
         private void Button_Click(object sender, EventArgs e)

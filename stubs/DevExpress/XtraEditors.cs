@@ -231,7 +231,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 base.SelectedIndex = value;
-                if (value < 0 && DropDownStyle == ComboBoxStyle.DropDown) Text = "";
+                if (DropDownStyle == ComboBoxStyle.DropDown) Text = value < 0 ? "" : GetItemText(Items[value]);
             }
         }
 
