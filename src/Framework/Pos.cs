@@ -60,7 +60,7 @@ namespace Dorvitec.Pos
             _Buttons["Save"].Enabled = !normal;
             _Buttons["Reset"].Enabled = !normal;
             _Buttons["Copy"].Visible = ShowCopyButton;
-            _Buttons["Copy"].Enabled = ShowCopyButtonAtEditAll && (addNew || !normal) || (!normal && ShowCopyButtonAtEdit);
+            _Buttons["Copy"].Enabled = (ShowCopyButtonAtEditAll || (!normal && ShowCopyButtonAtEdit)) && (addNew || !normal);
         }
 
         private void Button_Click(object sender, EventArgs e)
