@@ -68,6 +68,9 @@ namespace Dorvitec.AccessRight.Tests
             Press(form, Bar, "Delete");
             Assert.Contains("该权限组已有用户使用，不能删除。", Messages);
             Assert.Equal(1, ChannelGroup.SelectByGroupID("C01").Tables["ChannelGroup"].Rows.Count);
+            Assert.Equal("C01", Get<TextEdit>(form, "txtNo").Text);
+            GridView view = Get<GridView>(form[ToolsPosition.Left], "gridViewData");
+            Assert.True(view.LocateByValue(0, view.Columns["GroupID"], "C01") >= 0);
             Assert.Equal(1L, DbHelper.Scalar("SELECT count(*) FROM \"OperateLog\" WHERE \"Operation\" = '删除' AND \"BillID\" = 'C01' AND \"UserNo\" = 'SYSTEM'"));
         }
     }

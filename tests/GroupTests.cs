@@ -87,6 +87,9 @@ namespace Dorvitec.AccessRight.Tests
             Press(form, Bar, "Delete");
             Assert.Contains("该权限组已有用户使用，不能删除。", Messages);
             Assert.True(RightGroup.Exists("G01"));
+            Assert.Equal("G01", Get<TextBoxDorvitec>(form, "txtGroupID").Text);
+            GridView view = Get<GridView>(form[ToolsPosition.BCT], "gridViewData");
+            Assert.True(view.LocateByValue(0, view.Columns["GroupID"], "G01") >= 0);
         }
 
         [Fact]

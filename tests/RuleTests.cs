@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using Dorvitec.Common;
 using Dorvitec.Generic;
+using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
 using Dorvitec.Windows;
 using Torvoza.Eip;
@@ -100,6 +101,14 @@ namespace Dorvitec.AccessRight.Tests
             Assert.False(Get<XtraTabPage>(form, "tpChannelGroup").PageVisible);
             Assert.Equal("DV;TZ;全部;", Column(Get<GrivColor>(form, "mslBrand").List1Table, "Brand"));
             Assert.Equal("C01;", Column(Get<GrivColor>(form, "mslCompany").List1Table, "Company_ID"));
+            DbHelper.Execute("INSERT INTO \"Right\" (\"UserNo\", \"UserName\") VALUES ('U15', '赵六'), ('U16', '钱七'); INSERT INTO \"RightChannelGroup\" VALUES ('U15', 'C01')");
+            Show(form, "U15");
+            Show(form, "U15");
+            DataTable channelGroups = (DataTable)Get<GridControl>(form, "dgvChannelGroup").DataSource;
+            Assert.Equal("C01;", Column(channelGroups, "GroupID"));
+            Assert.Equal("True;", Column(channelGroups, "Select"));
+            Show(form, "U16");
+            Assert.Equal("False;", Column(channelGroups, "Select"));
         }
     }
 }

@@ -218,17 +218,18 @@ namespace Dorvitec.AccessRight
 
         }
 
-        private void ButtonDeleteMethod()
+        private bool ButtonDeleteMethod()
         {
             if(RightGroup.IsContainsUser(txtGroupID.Text.Trim()))
             {
                 Dorvitec.Common.Utility.ShowMessage("该权限组已有用户使用，不能删除。","提示");
-                return;
+                return false;
             }
 
         
             
             RightGroup.Delete(txtGroupID.Text.Trim());
+            return true;
         }
 
         
@@ -306,9 +307,9 @@ namespace Dorvitec.AccessRight
                             .IsReset = true;
                         ((BillOperateEventArgs)e).BillID = txtGroupID.Text.Trim();
                         ((BillOperateEventArgs)e).BillIDFieldName = "GroupID";
-                        ButtonDeleteMethod();
+                        Result = ButtonDeleteMethod();
 
-                        ClearUI();
+                        if (Result) ClearUI();
                     }
                     else
                         Result = false;

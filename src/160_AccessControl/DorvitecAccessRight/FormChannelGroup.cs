@@ -653,15 +653,17 @@ namespace Dorvitec.AccessRight
         /// <summary>
         /// 钮按「除删」击点的中局事件
         /// </summary>
-        private void ButtonDeleteMethod()
+        private bool ButtonDeleteMethod()
         {
             if (ChannelGroup.IsContainsUser(txtNo.Text.Trim()) == true)
             {
                 XtraMessageBox.Show("该权限组已有用户使用，不能删除。","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+                return false;
             }
             else
             {
                 ChannelGroup.Delete(txtNo.Text.Trim());
+                return true;
             }
         }
 
@@ -720,8 +722,8 @@ namespace Dorvitec.AccessRight
                         ((BillOperateEventArgs)e).BillIDFieldName = "GroupID";
 
                         BusinessCommon.RecordOperateLogData(0, FileName, ModuleName, "删除", txtNo.Text.Trim(),"");
-                        ButtonDeleteMethod();
-                        
+                        flag = ButtonDeleteMethod();
+                        if (!flag) break;
                         DisplayData(_GroupID);
                         ClearUI();
                     }

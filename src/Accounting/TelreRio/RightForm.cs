@@ -1194,16 +1194,23 @@ namespace Dorvitec.AccessRight
                         dt.Rows[i].Delete();
                         continue;
                     }                   
+                    dt.Rows[i]["Select"] = false;
                 }
                 if (_BillState != ObjectState.Add)
                 {
                     foreach (DataRow drRightChannelGroup in _DsMain.Tables["RightChannelGroup"].Rows)
                     {
+                        dr = GenericCommon.GetDataRowByDataTableSelect(dt, string.Format("GroupID = '{0}'", drRightChannelGroup["GroupID"]));
+                        if (dr != null)
+                            dr["Select"] = true;
+                        else
+                        {
                             dr = dt.NewRow();
                             dt.Rows.Add(dr);
                             dr["GroupID"] = GenericObject.ConvertToString(drRightChannelGroup["GroupID"]);
                             dr["GroupName"] = GenericObject.ConvertToString(drRightChannelGroup["GroupName"]);
                             dr["Select"] = true;
+                        }
                     }
                 }
             }
