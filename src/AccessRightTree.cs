@@ -375,8 +375,8 @@ namespace Dorvitec.AccessRight
             for (int k = nodes.Count - 1; k >= 0; k--)
             {
                 node = nodes[k];
-                string i =  Dorvitec.Generic.GenericObject.ConvertToString(node.GetValue("ModuleID"));
-                if (i.StartsWith("_"))
+                string moduleID =  Dorvitec.Generic.GenericObject.ConvertToString(node.GetValue("ModuleID"));
+                if (moduleID.StartsWith("_"))
                 {
                     this.InVisibleParentofNoChild(node.Nodes);
                     node.Visible = Torvoza.Common.GenericCommon.IsNodeHasVisibleChildren(node);

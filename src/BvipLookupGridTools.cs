@@ -30,7 +30,7 @@ namespace Dorvitec.AccessRight
         private LabelDorvitec lblRowsCount;
         private System.ComponentModel.IContainer components = null;
 
-        private static Dorvitec.Generic.WebServiceDorvitecGeneric _WregentGeneric = null;
+        private static Dorvitec.Generic.WebServiceDorvitecGeneric _DorvitecGeneric = null;
         private static Dorvitec.Generic.WebServiceDorvitecModule _DorvitecModule = null;
 
         //服务器端WebService的名称
@@ -38,9 +38,9 @@ namespace Dorvitec.AccessRight
         {
             get
             {
-                if (_WregentGeneric == null)
-                    _WregentGeneric = new Generic.WebServiceDorvitecGeneric();
-                return _WregentGeneric;
+                if (_DorvitecGeneric == null)
+                    _DorvitecGeneric = new Generic.WebServiceDorvitecGeneric();
+                return _DorvitecGeneric;
             }
         }
         private static Dorvitec.Generic.WebServiceDorvitecModule wsDorvitecModule
@@ -274,10 +274,10 @@ namespace Dorvitec.AccessRight
                 ButtonDorvitec btn = new ButtonDorvitec();
                 btn.ButtonName = "Display";
 
-                ObjectEventArgs ex = new ObjectEventArgs();
-                ex.ObjectDorvitec = _AcceptID;
+                ObjectEventArgs args = new ObjectEventArgs();
+                args.ObjectDorvitec = _AcceptID;
 
-                ToolsWork.ButtonsClick(btn, ex);
+                ToolsWork.ButtonsClick(btn, args);
             }
         }
 

@@ -244,7 +244,7 @@ namespace Dorvitec.AccessRight
         //初始化品牌窗体
         private void InitBrand()
         {
-            string[] ss = wsDorvitecGeneric.GetBrandListByUser(GlobalObject.UserID);
+            string[] brands = wsDorvitecGeneric.GetBrandListByUser(GlobalObject.UserID);
             if (wsDorvitecModule.ReturnID < 0)
             {
                 XtraMessageBox.Show(wsDorvitecModule.ReturnMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -253,13 +253,13 @@ namespace Dorvitec.AccessRight
             DataRow dr = null;
             DataTable dt = new DataTable();
             dt.Columns.Add("Brand", typeof(string));
-            if (ss != null)
+            if (brands != null)
             {
-                foreach (string s in ss)
+                foreach (string brand in brands)
                 {
                     dr = dt.NewRow();
                     dt.Rows.Add(dr);
-                    dr["Brand"] = s;
+                    dr["Brand"] = brand;
                 }
             }
 
@@ -433,7 +433,7 @@ namespace Dorvitec.AccessRight
         /// <summary>
         /// 保存按钮事件
         /// </summary>
-        private bool ButtionSaveMethod()
+        private bool ButtonSaveMethod()
         {
             if (string.IsNullOrEmpty(txtNo.Text.Trim()))
             {
@@ -672,7 +672,7 @@ namespace Dorvitec.AccessRight
         /// </summary>
         public override bool ButtonsClick(ButtonDorvitec button, EventArgs e)
         {
-            bool flag = true;
+            bool result = true;
             base.ButtonsClick(button, e);
             switch (button.ButtonName)
             {
@@ -722,19 +722,19 @@ namespace Dorvitec.AccessRight
                         ((BillOperateEventArgs)e).BillIDFieldName = "GroupID";
 
                         BusinessCommon.RecordOperateLogData(0, FileName, ModuleName, "删除", txtNo.Text.Trim(),"");
-                        flag = ButtonDeleteMethod();
-                        if (!flag) break;
+                        result = ButtonDeleteMethod();
+                        if (!result) break;
                         DisplayData(_GroupID);
                         ClearUI();
                     }
                     else
 					{
-                        flag = false;
+                        result = false;
                     }
                     break;
                 case "Save":
-                    flag = ButtionSaveMethod();
-                    if (flag)
+                    result = ButtonSaveMethod();
+                    if (result)
                     {
                         BusinessCommon.RecordOperateLogData(0, FileName, ModuleName, "保存", txtNo.Text.Trim(),"");
                         Utility.ShowMessage("保存成功", "");
@@ -742,7 +742,7 @@ namespace Dorvitec.AccessRight
                     }
                     else
                     {
-                        flag = false;
+                        result = false;
                     }
                     break;
                 case "Reset":
@@ -754,7 +754,7 @@ namespace Dorvitec.AccessRight
                     }
                     else
                     {
-                        flag = false;
+                        result = false;
                     }
                     break;
                 case "RightSetting":
@@ -767,7 +767,7 @@ namespace Dorvitec.AccessRight
                     break;
             }
 
-            return flag;
+            return result;
         }
 
         
@@ -785,11 +785,11 @@ namespace Dorvitec.AccessRight
         /// 向dataGridView添加全部
         /// </summary>
         /// <param name="dt"></param>
-        private void AddAllItem(DataTable dt, string fileName)
+        private void AddAllItem(DataTable dt, string fieldName)
         {
             DataRow dr = dt.NewRow();
             dt.Rows.Add(dr);
-            dr[fileName] = "全部";
+            dr[fieldName] = "全部";
         }
         #endregion
 
@@ -835,9 +835,9 @@ namespace Dorvitec.AccessRight
             if (bteAgentNo.Text.Trim() == "") return;
 
             //判断否否输入编号和名称或两者之一
-            string s = GenericObject.GetTheName(_DtCustomer, bteAgentNo.Text);
+            string strName = GenericObject.GetTheName(_DtCustomer, bteAgentNo.Text);
 
-            if (s.Trim() == "")
+            if (strName.Trim() == "")
             {
                 //提示用户输入的编号或名称已经不存在
                 Utility.ShowMessage(LanguageManager.GetLanguage("Common", "CtIDNotExists", this.Language), "");
@@ -845,7 +845,7 @@ namespace Dorvitec.AccessRight
             }
             else
             {
-                bteAgentNo.Text = s;
+                bteAgentNo.Text = strName;
             }
         }
 

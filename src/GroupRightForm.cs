@@ -111,7 +111,7 @@ namespace Dorvitec.AccessRight
 
         #region 业务逻辑
 
-        private void GroupRightFrom_Load(object sender, EventArgs e)
+        private void GroupRightForm_Load(object sender, EventArgs e)
         {
             InitCustomer();
 
@@ -138,16 +138,16 @@ namespace Dorvitec.AccessRight
         {
             txtGroupName.Enabled = enabled;
             txtGroupID.Enabled = enabled;
-            acceccRightTree1.SetControl(!enabled);
+            accessRightTree1.SetControl(!enabled);
             bteAgentNo.Enabled = enabled;
         }
 
         /// <summary>
         /// 点击保存按钮执行的函数
         /// </summary>
-        private bool ButtionSaveMethod()
+        private bool ButtonSaveMethod()
         {
-            acceccRightTree1.PostEditData();
+            accessRightTree1.PostEditData();
 
 
             if (string.IsNullOrEmpty(txtGroupID.Text.Trim()))
@@ -164,7 +164,7 @@ namespace Dorvitec.AccessRight
             }
             if (_DtMain == null) _DtMain = RightGroup.SelectByGroupID("");
             SetBillData();
-            DataTable dt = acceccRightTree1.DataSource;
+            DataTable dt = accessRightTree1.DataSource;
             RightGroup.Save(_DtMain, dt, txtGroupID.Text.Trim());
             return true;
         }
@@ -207,13 +207,13 @@ namespace Dorvitec.AccessRight
                 DataTable dt = Torvoza.Com.Agent.Right.SelectGroupRightByGroupID(Torvoza.Common.GlobalObject.UserID, txtGroupID.Text.Trim()).Tables[0];
 
                 dt.Columns["id"].ColumnName = "ID";
-                acceccRightTree1.DataSource = dt;
-                acceccRightTree1.treeViewDorvitec1.BeginUpdate();
+                accessRightTree1.DataSource = dt;
+                accessRightTree1.treeViewDorvitec1.BeginUpdate();
 
                 Torvoza.Eip.AccessRightManager.SetVersion(dt);
 
-                acceccRightTree1.treeViewDorvitec1.EndUpdate();
-                acceccRightTree1.InVisibleParentofNoChild();
+                accessRightTree1.treeViewDorvitec1.EndUpdate();
+                accessRightTree1.InVisibleParentofNoChild();
            
 
         }
@@ -264,25 +264,25 @@ namespace Dorvitec.AccessRight
                     //设置组件可用
                     SetControl(true);
                     ClearUI();
-                    if (acceccRightTree1.DataSourceOriginal == null)
+                    if (accessRightTree1.DataSourceOriginal == null)
                     {
                         DisplayData("");
-                        acceccRightTree1.DataSourceOriginal = acceccRightTree1.DataSource.Copy();
+                        accessRightTree1.DataSourceOriginal = accessRightTree1.DataSource.Copy();
                     }
                     else
                     {
-                        acceccRightTree1.Reset();
-                        acceccRightTree1.InVisibleParentofNoChild();
+                        accessRightTree1.Reset();
+                        accessRightTree1.InVisibleParentofNoChild();
                     }
                 
                     txtGroupID.Focus();
 
                     if(GlobalDorvitec.IsAgentMode)
                     {
-                        DataTable dtGroupName1 = Torvoza.Fgs.Agent.Customer.SelectData(GlobalDorvitec.ChannelID, "Abbrev");
-                        if (dtGroupName1 != null && dtGroupName1.Rows.Count>0)
+                        DataTable dtAgent = Torvoza.Fgs.Agent.Customer.SelectData(GlobalDorvitec.ChannelID, "Abbrev");
+                        if (dtAgent != null && dtAgent.Rows.Count>0)
                         {
-                            bteAgentNo.Text = GlobalDorvitec.ChannelID + "/" + GenericObject.ConvertToString(dtGroupName1.Rows[0][0]);
+                            bteAgentNo.Text = GlobalDorvitec.ChannelID + "/" + GenericObject.ConvertToString(dtAgent.Rows[0][0]);
                         }
                     }
                         txtOrganizationID.Text = Torvoza.Common.GlobalObject.Organization;
@@ -316,7 +316,7 @@ namespace Dorvitec.AccessRight
                     break;
 
                 case "Save":
-                    Result = ButtionSaveMethod();
+                    Result = ButtonSaveMethod();
                     if (Result)
                     {
                         Dorvitec.Common.Utility.ShowMessage("保存成功", "");
@@ -351,7 +351,7 @@ namespace Dorvitec.AccessRight
                             int n = frm.PasteGroupID.LastIndexOf(":");
                             txtGroupName.Text = frm.PasteGroupID.Substring(n+1);      
                         }
-                        Result = ButtionSaveMethod();
+                        Result = ButtonSaveMethod();
                         if (Result)
                         {
                             Dorvitec.Common.Utility.ShowMessage("复制成功", "提示信息");
@@ -454,8 +454,8 @@ namespace Dorvitec.AccessRight
         private void bteAgentNo_Validated(object sender, EventArgs e)
         {
             if (bteAgentNo.Text.Trim() == "") return;
-            string dtGroupName = GenericObject.GetTheName(_DtCustomer, bteAgentNo.Text);
-            if (dtGroupName.Trim() == "")
+            string agentName = GenericObject.GetTheName(_DtCustomer, bteAgentNo.Text);
+            if (agentName.Trim() == "")
             {
                 Utility.ShowMessage(LanguageManager.GetLanguage("Common", "CtIDNotExists", Language), "");
                 bteAgentNo.Focus();
@@ -463,7 +463,7 @@ namespace Dorvitec.AccessRight
             }
             else
             {
-                bteAgentNo.Text = dtGroupName;
+                bteAgentNo.Text = agentName;
             }
         }
 
@@ -508,7 +508,7 @@ namespace Dorvitec.AccessRight
             this.labelDorvitec2 = new Dorvitec.Windows.LabelDorvitec();
             this.txtGroupID = new Dorvitec.Windows.TextBoxDorvitec();
             this.labelDorvitec1 = new Dorvitec.Windows.LabelDorvitec();
-            this.acceccRightTree1 = new Dorvitec.AccessRight.AccessRightTree();
+            this.accessRightTree1 = new Dorvitec.AccessRight.AccessRightTree();
             this.txtOrganizationID = new Dorvitec.Windows.TextBoxDorvitec();
             ((System.ComponentModel.ISupportInitialize)(this.groupBoxDorvitec1)).BeginInit();
             this.groupBoxDorvitec1.SuspendLayout();
@@ -597,20 +597,20 @@ namespace Dorvitec.AccessRight
             this.labelDorvitec1.TabIndex = 0;
             this.labelDorvitec1.Text = "用户组编号:";
             // 
-            // acceccRightTree1
+            // accessRightTree1
             // 
-            this.acceccRightTree1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            this.accessRightTree1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.acceccRightTree1.DataSource = null;
-            this.acceccRightTree1.DataSourceOriginal = null;
-            this.acceccRightTree1.Language = "A";
-            this.acceccRightTree1.Location = new System.Drawing.Point(2, 62);
-            this.acceccRightTree1.Name = "acceccRightTree1";
-            this.acceccRightTree1.ReturnID = 0;
-            this.acceccRightTree1.ReturnMessage = "没有数据";
-            this.acceccRightTree1.Size = new System.Drawing.Size(689, 429);
-            this.acceccRightTree1.TabIndex = 2;
+            this.accessRightTree1.DataSource = null;
+            this.accessRightTree1.DataSourceOriginal = null;
+            this.accessRightTree1.Language = "A";
+            this.accessRightTree1.Location = new System.Drawing.Point(2, 62);
+            this.accessRightTree1.Name = "accessRightTree1";
+            this.accessRightTree1.ReturnID = 0;
+            this.accessRightTree1.ReturnMessage = "没有数据";
+            this.accessRightTree1.Size = new System.Drawing.Size(689, 429);
+            this.accessRightTree1.TabIndex = 2;
             // 
             // txtOrganizationID
             // 
@@ -625,12 +625,12 @@ namespace Dorvitec.AccessRight
             // 
             this.Appearance.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.Appearance.Options.UseFont = true;
-            this.Controls.Add(this.acceccRightTree1);
+            this.Controls.Add(this.accessRightTree1);
             this.Controls.Add(this.groupBoxDorvitec1);
             this.ForeColor = System.Drawing.SystemColors.ControlText;
             this.Name = "GroupRightForm";
             this.Size = new System.Drawing.Size(691, 494);
-            this.Load += new System.EventHandler(this.GroupRightFrom_Load);
+            this.Load += new System.EventHandler(this.GroupRightForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.groupBoxDorvitec1)).EndInit();
             this.groupBoxDorvitec1.ResumeLayout(false);
             this.groupBoxDorvitec1.PerformLayout();
@@ -650,7 +650,7 @@ namespace Dorvitec.AccessRight
         private LabelDorvitec labelDorvitec2;
         private TextBoxDorvitec txtGroupID;
         private LabelDorvitec labelDorvitec1;
-        private AccessRightTree acceccRightTree1;
+        private AccessRightTree accessRightTree1;
         private DevExpress.XtraEditors.ButtonEdit bteAgentNo;
         private LabelDorvitec labelDorvitec11;
         private TextBoxDorvitec txtOrganizationID;

@@ -52,7 +52,7 @@ namespace Dorvitec.AccessRight
 			this.chkShutOut = new Dorvitec.Windows.CheckBoxDorvitec();
 			this.txtPassword2 = new Dorvitec.Windows.TextBoxDorvitec();
 			this.labelDorvitec4 = new Dorvitec.Windows.LabelDorvitec();
-			this.txtDecription = new Dorvitec.Windows.TextBoxDorvitec();
+			this.txtDescription = new Dorvitec.Windows.TextBoxDorvitec();
 			this.txtMobileTel = new Dorvitec.Windows.TextBoxDorvitec();
 			this.txtRebate = new Dorvitec.Windows.TextBoxDorvitec();
 			this.txtUserName = new Dorvitec.Windows.TextBoxDorvitec();
@@ -113,7 +113,7 @@ namespace Dorvitec.AccessRight
 			((System.ComponentModel.ISupportInitialize)(this.chkTranSet.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.chkShutOut.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtPassword2.Properties)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.txtDecription.Properties)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.txtDescription.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtMobileTel.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtRebate.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtUserName.Properties)).BeginInit();
@@ -179,7 +179,7 @@ namespace Dorvitec.AccessRight
 			this.tpUserInfo.Controls.Add(this.chkShutOut);
 			this.tpUserInfo.Controls.Add(this.txtPassword2);
 			this.tpUserInfo.Controls.Add(this.labelDorvitec4);
-			this.tpUserInfo.Controls.Add(this.txtDecription);
+			this.tpUserInfo.Controls.Add(this.txtDescription);
 			this.tpUserInfo.Controls.Add(this.txtMobileTel);
 			this.tpUserInfo.Controls.Add(this.txtRebate);
 			this.tpUserInfo.Controls.Add(this.txtUserName);
@@ -415,14 +415,14 @@ namespace Dorvitec.AccessRight
 			this.labelDorvitec4.TabIndex = 34;
 			this.labelDorvitec4.Text = "重复口令:";
 			// 
-			// txtDecription
+			// txtDescription
 			// 
-			this.txtDecription.EditValue = "";
-			this.txtDecription.EnterMoveNextControl = true;
-			this.txtDecription.Location = new System.Drawing.Point(71, 87);
-			this.txtDecription.Name = "txtDecription";
-			this.txtDecription.Size = new System.Drawing.Size(503, 20);
-			this.txtDecription.TabIndex = 9;
+			this.txtDescription.EditValue = "";
+			this.txtDescription.EnterMoveNextControl = true;
+			this.txtDescription.Location = new System.Drawing.Point(71, 87);
+			this.txtDescription.Name = "txtDescription";
+			this.txtDescription.Size = new System.Drawing.Size(503, 20);
+			this.txtDescription.TabIndex = 9;
 			// 
 			// txtMobileTel
 			// 
@@ -788,7 +788,7 @@ namespace Dorvitec.AccessRight
 			this.Controls.Add(this.tabControlDorvitec1);
 			this.Name = "RightForm";
 			this.Size = new System.Drawing.Size(835, 494);
-			this.Load += new System.EventHandler(this.RightFrom_Load);
+			this.Load += new System.EventHandler(this.RightForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.tabControlDorvitec1)).EndInit();
 			this.tabControlDorvitec1.ResumeLayout(false);
 			this.tpUserInfo.ResumeLayout(false);
@@ -809,7 +809,7 @@ namespace Dorvitec.AccessRight
 			((System.ComponentModel.ISupportInitialize)(this.chkTranSet.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.chkShutOut.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtPassword2.Properties)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.txtDecription.Properties)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.txtDescription.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtMobileTel.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtRebate.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.txtUserName.Properties)).EndInit();
@@ -850,7 +850,7 @@ namespace Dorvitec.AccessRight
 		private Dorvitec.Windows.LabelDorvitec labelDorvitec7;
 		private Dorvitec.Windows.TextBoxDorvitec txtUserName;
 		private Dorvitec.Windows.LabelDorvitec labelDorvitec2;
-		private Dorvitec.Windows.TextBoxDorvitec txtDecription;
+		private Dorvitec.Windows.TextBoxDorvitec txtDescription;
 		private Dorvitec.Windows.LabelDorvitec labelDorvitec9;
 		private Dorvitec.Windows.LabelDorvitec labelDorvitec8;
 		private Dorvitec.Windows.DateEditDorvitec deLockDate;

@@ -96,7 +96,7 @@ namespace Dorvitec.AccessRight
 				wait = null;
 			}
 		}
-		private void RightFrom_Load(object sender, System.EventArgs e)
+		private void RightForm_Load(object sender, System.EventArgs e)
 		{
 			ClearUI();
 			SetControl(false);
@@ -151,7 +151,7 @@ namespace Dorvitec.AccessRight
             this.dgvChannelGroup.DataSource = dtGroup;
             this.gvChannelGroup.PopulateColumns();
             this.gvChannelGroup.Columns["Select"].ColumnEdit = repositoryCheckEdit;
-            repositoryCheckEdit.CheckedChanged += new EventHandler(rice_CheckedChanged);
+            repositoryCheckEdit.CheckedChanged += new EventHandler(repositoryCheckEdit_CheckedChanged);
             this.gvChannelGroup.OptionsView.ColumnAutoWidth = false;
             this.gvChannelGroup.BestFitColumns();
             this.gvChannelGroup.Columns["GroupID"].OptionsColumn.AllowEdit = false;
@@ -165,7 +165,7 @@ namespace Dorvitec.AccessRight
 
         }
 
-        private void rice_CheckedChanged(object sender, EventArgs e)
+        private void repositoryCheckEdit_CheckedChanged(object sender, EventArgs e)
         {
             this.gvChannelGroup.PostEditor();
 
@@ -255,19 +255,19 @@ namespace Dorvitec.AccessRight
             SetCustomerControl(Cusfilter2, mslCustomerEdit, true);          
         }
 
-		private void SetCustomerControl(CustomerSelectFilter filter2,MultiSelect mslCustomer,bool IsEditRight)
+		private void SetCustomerControl(CustomerSelectFilter filter,MultiSelect mslCustomer,bool IsEditRight)
 		{            
 			
             //-- create search controls and add to left panel of control and set grid columns--
-            DorvitecControl dorvitecControl1 = new DorvitecControl() { Control = filter2 };
+            DorvitecControl dorvitecControl1 = new DorvitecControl() { Control = filter };
             mslCustomer.FilterProperties.AlFilterControls.Add(dorvitecControl1);
-            mslCustomer.SelectProperties.DataSourceCaptions = filter2.GetGridCaption();
-            filter2.ShowDisabled = true;
-            filter2.CustomerMathod = CustomerSelectFilter.CustomerMathodEnum.AbvId_Na_Rebate_ChannelLevel_LevelType;
-            filter2.CheckAccessRight = true;
-            filter2.IsEditRight = IsEditRight;
-            filter2.IsFilterOrganizationID = true;  
-            filter2.CreateEmptyDataSource();
+            mslCustomer.SelectProperties.DataSourceCaptions = filter.GetGridCaption();
+            filter.ShowDisabled = true;
+            filter.CustomerMathod = CustomerSelectFilter.CustomerMathodEnum.AbvId_Na_Rebate_ChannelLevel_LevelType;
+            filter.CheckAccessRight = true;
+            filter.IsEditRight = IsEditRight;
+            filter.IsFilterOrganizationID = true;  
+            filter.CreateEmptyDataSource();
             mslCustomer.FilterProperties.ShowFilterPanel = true;
 		}
 
@@ -523,7 +523,7 @@ namespace Dorvitec.AccessRight
 		/// </summary>
 		private void ClearUI()
 		{
-			txtDecription.Text = "";
+			txtDescription.Text = "";
 			txtMobileTel.Text = "";
 			txtPassword.Text = "";
 			txtPassword2.Text = "";
@@ -570,7 +570,7 @@ namespace Dorvitec.AccessRight
 			{
 				enabled = false;
 			}
-			txtDecription.Enabled = enabled;
+			txtDescription.Enabled = enabled;
 			txtUserNo.Enabled = enabled;
 			txtRebate.Enabled = enabled;
 			chkLock.Enabled = enabled;
@@ -638,7 +638,7 @@ namespace Dorvitec.AccessRight
 		/// 按保存相应操作
 		/// </summary>
 		/// <returns></returns>
-		private bool ButtionSaveMethod()
+		private bool ButtonSaveMethod()
 		{
 			//assert user input validation
 			if (String.IsNullOrEmpty(txtUserNo.Text.Trim()))
@@ -648,7 +648,7 @@ namespace Dorvitec.AccessRight
 				return false;
 			}
 			//assert user input validation
-			if (!ValidateAegentNo())
+			if (!ValidateAgentNo())
 			{
 				XtraMessageBox.Show("代理编号不能不空", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				bteAgentNo.Focus();
@@ -719,11 +719,11 @@ namespace Dorvitec.AccessRight
 					return false;
 				}
 			}
-			if (txtDecription.Text != "")
+			if (txtDescription.Text != "")
 			{
-				if (txtDecription.Text.Length > dt.Columns["Description"].MaxLength)
+				if (txtDescription.Text.Length > dt.Columns["Description"].MaxLength)
 				{
-					txtDecription.Focus();
+					txtDescription.Focus();
 					return false;
 				}
 			}
@@ -759,7 +759,7 @@ namespace Dorvitec.AccessRight
 		/// 验证代理编号是否正确
 		/// </summary>
 		///<returns></returns>
-		private bool ValidateAegentNo()
+		private bool ValidateAgentNo()
 		{
 			if (!Dorvitec.Generic.GlobalDorvitec.IsAgentMode)
 			{
@@ -798,7 +798,7 @@ namespace Dorvitec.AccessRight
 				if (GenericObject.IsHasRow(dsTemp.Tables["Right"]))
 					dr.ItemArray = dsTemp.Tables["Right"].Rows[0].ItemArray;
 			}
-			dr["Description"] = txtDecription.Text;
+			dr["Description"] = txtDescription.Text;
 			dr["MobileTel"] = txtMobileTel.Text;
 			dr["Password"] = txtPassword.Text;
 			dr["UserName"] = txtUserName.Text;
@@ -972,7 +972,7 @@ namespace Dorvitec.AccessRight
 				ClearUI();
 				return;
 			}
-			txtDecription.Text = GenericObject.ConvertToString(dr["Description"]);
+			txtDescription.Text = GenericObject.ConvertToString(dr["Description"]);
 			txtMobileTel.Text = GenericObject.ConvertToString(dr["MobileTel"]);
 			txtPassword.Text = GenericObject.ConvertToString(dr["Password"]);
 			txtPassword2.Text = GenericObject.ConvertToString(dr["Password"]);
@@ -1310,7 +1310,7 @@ namespace Dorvitec.AccessRight
 					}
 					break;
 				case "Save":
-					bolResult = ButtionSaveMethod();
+					bolResult = ButtonSaveMethod();
 					if (bolResult)
 					{
 						Utility.ShowMessage("保存成功", "提示信息");
@@ -1380,11 +1380,11 @@ namespace Dorvitec.AccessRight
 
 		#endregion
 
-		private void AddAllItem(DataTable dt, string fileName)
+		private void AddAllItem(DataTable dt, string fieldName)
 		{
 			DataRow dr = dt.NewRow();
 			dt.Rows.Add(dr);
-			dr[fileName] = "全部";
+			dr[fieldName] = "全部";
 		}
 
 		private void txtUserNo_Validating(object sender, System.ComponentModel.CancelEventArgs e)

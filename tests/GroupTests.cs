@@ -21,7 +21,7 @@ namespace Dorvitec.AccessRight.Tests
 
         private static GroupRightForm OpenGroups(string userNo = "SYSTEM") { return Open(userNo, c => new GroupRightForm(c)); }
 
-        private static TreeList Tree(GroupRightForm form) { return Get<AccessRightTree>(form, "acceccRightTree1").treeViewDorvitec1; }
+        private static TreeList Tree(GroupRightForm form) { return Get<AccessRightTree>(form, "accessRightTree1").treeViewDorvitec1; }
 
         private static TreeListNode Node(TreeListNodes nodes, string moduleID)
         {
@@ -65,7 +65,7 @@ namespace Dorvitec.AccessRight.Tests
             TreeList tree = Tree(form);
             tree.ToggleCheck(Node(tree.Nodes, "_AccessRight"), "ReadRec");
             Assert.Equal(true, Node(tree.Nodes, "ChannelGroupRight").GetValue("ReadRec"));
-            Get<CheckEdit>(form.Controls.Find("acceccRightTree1", true)[0], "chkPost").Checked = true;
+            Get<CheckEdit>(form.Controls.Find("accessRightTree1", true)[0], "chkPost").Checked = true;
             Press(form, Bar, "Save");
             Assert.Contains("保存成功", Messages);
             Assert.True(Detail("G10", "SRight", "ReadRec"));
@@ -108,7 +108,7 @@ namespace Dorvitec.AccessRight.Tests
         public void PopupMenuExpandsAndCollapsesAll()
         {
             GroupRightForm form = OpenGroups();
-            AccessRightTree rights = Get<AccessRightTree>(form, "acceccRightTree1");
+            AccessRightTree rights = Get<AccessRightTree>(form, "accessRightTree1");
             TreeListNode root = Node(rights.treeViewDorvitec1.Nodes, "_AccessRight");
             Get<BarButtonItem>(rights, "barButtonCollapseAll").PerformClick();
             Assert.False(root.Expanded);

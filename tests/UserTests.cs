@@ -88,7 +88,7 @@ namespace Dorvitec.AccessRight.Tests
             RightForm form = OpenRight();
             Show(form, "USER01");
             Press(form, Bar, "Modify");
-            SetText(form, "txtDecription", "已修改");
+            SetText(form, "txtDescription", "已修改");
             Press(form, Bar, "Save");
             DataSet ds = Right.SelectByUserNo("USER01");
             Assert.Equal("已修改", ds.Tables["Right"].Rows[0]["Description"]);
@@ -96,10 +96,10 @@ namespace Dorvitec.AccessRight.Tests
             Assert.Equal(2, ds.Tables["RightBrand"].Rows.Count);
 
             Press(form, Bar, "Modify");
-            SetText(form, "txtDecription", "未保存");
+            SetText(form, "txtDescription", "未保存");
             Press(form, Bar, "Reset");
-            Assert.Equal("已修改", Text(form, "txtDecription"));
-            Assert.False(Get<Control>(form, "txtDecription").Enabled);
+            Assert.Equal("已修改", Text(form, "txtDescription"));
+            Assert.False(Get<Control>(form, "txtDescription").Enabled);
         }
 
         [Fact]
