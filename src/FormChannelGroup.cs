@@ -77,8 +77,6 @@ namespace Dorvitec.AccessRight
         /// </summary>
         private void LoadThisWorkToFrame()
         {
-            DevExpress.Utils.WaitDialogForm wdf = null;
-           
             try
             {
                 this.Language = MainConsole.globalDorvitec.LanguageID;
@@ -96,12 +94,6 @@ namespace Dorvitec.AccessRight
             catch (Exception ex)
             {
                 ExceptionManager.ShowMessage(ex.Message, this.Text, ex.ToString());
-            }
-            finally
-            {
-                if (wdf != null)
-                    wdf.Close();
-                wdf = null;
             }
         }
 
@@ -190,7 +182,7 @@ namespace Dorvitec.AccessRight
 
             foreach (DataRow row in dt.Rows)
             {
-                dr = (DataRow)row;
+                dr = row;
                 drNew = dtTmp.NewRow();
                 dtTmp.Rows.Add(drNew);
                 drNew["Customer_ID"] = dr["Customer_ID"];
@@ -200,7 +192,7 @@ namespace Dorvitec.AccessRight
 
             foreach (DataRow row in dtChannel.Rows)
             {
-                dr = (DataRow)row;
+                dr = row;
                 drChannelNew = dtChannelTmp.NewRow();
                 dtChannelTmp.Rows.Add(drChannelNew);
                 drChannelNew["Customer_ID"] = dr["Customer_ID"];
@@ -267,8 +259,8 @@ namespace Dorvitec.AccessRight
 
             mslBrand.List1Table = dt;
             mslBrand.InitData();
-            ((DevExpress.XtraGrid.Views.Grid.GridView)this.mslBrand.gridView1).Columns["Brand"].Caption = "品牌";
-            ((DevExpress.XtraGrid.Views.Grid.GridView)this.mslBrand.gridView2).Columns["Brand"].Caption = "品牌";
+            this.mslBrand.gridView1.Columns["Brand"].Caption = "品牌";
+            this.mslBrand.gridView2.Columns["Brand"].Caption = "品牌";
         }
        
         //初始化供应商窗体
@@ -371,8 +363,7 @@ namespace Dorvitec.AccessRight
         private void InitRepOffice()
         {
             DataTable dt = BusinessCommon.GetRepOfficeList(GlobalObject.UserID, null, true);
-            DataRow dr = null;
-            dr = GenericCommon.GetDataRowByDataTableSelect(_DtHaveAllRight, "TableName = 'RightRepOffice' ");
+            DataRow dr = GenericCommon.GetDataRowByDataTableSelect(_DtHaveAllRight, "TableName = 'RightRepOffice' ");
             if (GenericObject.ConvertToBoolean(dr["HaveAllRight"]))  AddAllItem(dt, "RepOffice_ID");
 
             mslRepOffice.List1Table = dt;
@@ -502,7 +493,7 @@ namespace Dorvitec.AccessRight
 
             if (!string.IsNullOrEmpty(GlobalObject.OrganizationID))
             {
-                drGroup["OrganizationID"] = GlobalObject.OrganizationID; ;
+                drGroup["OrganizationID"] = GlobalObject.OrganizationID;
                 drGroup["Organization"] = GlobalObject.Organization;
             }
 
@@ -774,7 +765,6 @@ namespace Dorvitec.AccessRight
         public override void KeyDownFromConsole(object sender, KeyEventArgs e)
         {
             e.Handled = false;
-            return;
         }
 
         private void ShowSettingForm()

@@ -70,8 +70,6 @@ namespace Dorvitec.AccessRight
         /// </summary>
         private void LoadThisWorkToFrame()
         {
-            DevExpress.Utils.WaitDialogForm dlg = null;
-
             try
             {
                 //清除WorkTools，这样可以重新构造WorkTools。
@@ -98,13 +96,6 @@ namespace Dorvitec.AccessRight
             catch (Exception E)
             {
                 Dorvitec.Common.ExceptionManager.ShowMessage(E.Message, Text, E.ToString());
-            }
-            finally
-            {
-                if (dlg != null)
-                    dlg.Close();
-
-                dlg = null;
             }
         }
         #endregion
@@ -422,7 +413,7 @@ namespace Dorvitec.AccessRight
             {
                 DataRow dri = dt.NewRow();
                 dri["Customer_ID"] = dr["Customer_Id"].ToString();
-                dri["Customer_Abv"] = dr["Abbrev"].ToString(); ;
+                dri["Customer_Abv"] = dr["Abbrev"].ToString();
                 dri["Customer_na"] = dr["Customer_na"].ToString();
                 dt.Rows.Add(dri);
             }

@@ -70,7 +70,6 @@ namespace Dorvitec.AccessRight
 
 		private void LoadThisWorkToFrame()
 		{
-			DevExpress.Utils.WaitDialogForm wait = null;
 			try
 			{
 				Language = MainConsole.globalDorvitec.LanguageID;
@@ -88,12 +87,6 @@ namespace Dorvitec.AccessRight
 			catch (Exception error)
 			{
 				ExceptionManager.ShowMessage(error.Message, this.Text, error.ToString());
-			}
-			finally
-			{
-				if (wait != null)
-					wait.Close();
-				wait = null;
 			}
 		}
 		private void RightForm_Load(object sender, System.EventArgs e)
@@ -497,8 +490,6 @@ namespace Dorvitec.AccessRight
 
 		public static DataTable GetWarehouseList(string userNo, bool isEdit)
 		{
-			DataTable dtTemp = new DataTable();
-
 			DataSet dsFilter = BusinessCommon.GetFilterDataSet();
 			BusinessCommon.AddFilter("__Userno", userNo, dsFilter.Tables[0]);
 
@@ -511,7 +502,7 @@ namespace Dorvitec.AccessRight
 			}
 
 			DataTable dt = Warehouse.Find(dsFilter);
-			dtTemp = dt.DefaultView.ToTable(true, new string[] { "Warehouse_No", "Warehouse_Na" });
+			DataTable dtTemp = dt.DefaultView.ToTable(true, new string[] { "Warehouse_No", "Warehouse_Na" });
 			dtTemp.TableName = "Warehouse";
 			return dtTemp;
 		}
@@ -766,8 +757,6 @@ namespace Dorvitec.AccessRight
 				return true;
 			}
 			string AgentNo = GenericObject.SplitID(bteAgentNo.Text.Trim(), "/");//取出渠道编号;            
-            DataSet ds = Utility.GetFilterDataSet();
-            Utility.AddFilter("__UserNo", GlobalDorvitec.StaticUserID, ds.Tables[0]);
 
 			string channelID = Torvoza.Fgs.Agent.Right.GetChannelByUserNo(GlobalDorvitec.StaticUserID);
             DataTable dt = Torvoza.Fgs.Agent.Right.GetAllCustListByChannel(channelID);
@@ -1351,7 +1340,7 @@ namespace Dorvitec.AccessRight
 					}
 					break;
 				case "Close":
-					((System.Windows.Forms.Form)MainConsole).Close();
+					MainConsole.Close();
 					break;
 				default:
 

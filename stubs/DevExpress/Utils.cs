@@ -48,9 +48,6 @@ namespace DevExpress.Utils
         }
     }
 
-    public class WaitDialogForm : Form
-    {
-    }
 }
 
 namespace DevExpress.Data
