@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Repository;
 namespace Dorvitec.AccessRight
 {
     /// <summary>
-    /// 权限设定树，DataSoure中应包括ModuleID,ModuleName,isMudule三个字段
+    /// 权限设定树，DataSource中应包括ModuleID,ModuleName,isModule三个字段
     /// </summary>
     public partial class AccessRightTree : UserControlDorvitec
     {
@@ -17,7 +17,7 @@ namespace Dorvitec.AccessRight
         private DataTable _DataSource = null;
         private DataTable _DataSourceOriginal = null;
         /// <summary>
-        /// 设定权限数据绑定源，DataSoure中应包括ModuleID,ModuleName,isMudule三个字段
+        /// 设定权限数据绑定源，DataSource中应包括ModuleID,ModuleName,isModule三个字段
         /// </summary>
         public System.Data.DataTable DataSource
         {

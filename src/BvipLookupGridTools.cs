@@ -202,7 +202,7 @@ namespace Dorvitec.AccessRight
         }
 
         /// <summary>
-        /// 获取通道组
+        /// 获取渠道组
         /// </summary>
         private void GetChannelGroup()
         {

@@ -376,7 +376,7 @@ namespace Dorvitec.AccessRight
         }
         
 
-        #region "窗口控制辑逻"
+        #region "窗口控制逻辑"
         /// <summary>
         /// 清空窗口
         /// </summary>
@@ -399,7 +399,7 @@ namespace Dorvitec.AccessRight
         }
 
         /// <summary>
-        /// 钮按的中局控制窗口
+        /// 控制窗口中控件的可用状态
         /// </summary>
         private void SetControl(bool enabled)
         {
@@ -420,7 +420,7 @@ namespace Dorvitec.AccessRight
         }
         #endregion
 
-        #region "钮按"
+        #region "按钮"
         /// <summary>
         /// 保存按钮事件
         /// </summary>
@@ -642,7 +642,7 @@ namespace Dorvitec.AccessRight
         }
 
         /// <summary>
-        /// 钮按「除删」击点的中局事件
+        /// 窗口中「删除」按钮的点击事件
         /// </summary>
         private bool ButtonDeleteMethod()
         {
@@ -659,7 +659,7 @@ namespace Dorvitec.AccessRight
         }
 
         /// <summary>
-        /// 钮按事件
+        /// 按钮事件
         /// </summary>
         public override bool ButtonsClick(ButtonDorvitec button, EventArgs e)
         {
@@ -824,7 +824,7 @@ namespace Dorvitec.AccessRight
             //判断是否为空
             if (bteAgentNo.Text.Trim() == "") return;
 
-            //判断否否输入编号和名称或两者之一
+            //判断是否输入编号和名称或两者之一
             string strName = GenericObject.GetTheName(_DtCustomer, bteAgentNo.Text);
 
             if (strName.Trim() == "")
