@@ -159,11 +159,21 @@ namespace Dorvitec.AccessRight
         /// </summary>
         public void Reset()
         {
+            this.chkAdd.CheckedChanged -= new EventHandler(chkAdd_CheckedChanged);
+            this.chkModify.CheckedChanged -= new EventHandler(chkModify_CheckedChanged);
+            this.chkDelete.CheckedChanged -= new EventHandler(chkDelete_CheckedChanged);
+            this.chkRead.CheckedChanged -= new EventHandler(chkRead_CheckedChanged);
+            this.chkPost.CheckedChanged -= new EventHandler(chkPost_CheckedChanged);
             this.chkAdd.Checked = false;
             this.chkModify.Checked = false;
             this.chkDelete.Checked = false;
             this.chkRead.Checked = false;
             this.chkPost.Checked = false;
+            this.chkAdd.CheckedChanged += new EventHandler(chkAdd_CheckedChanged);
+            this.chkModify.CheckedChanged += new EventHandler(chkModify_CheckedChanged);
+            this.chkDelete.CheckedChanged += new EventHandler(chkDelete_CheckedChanged);
+            this.chkRead.CheckedChanged += new EventHandler(chkRead_CheckedChanged);
+            this.chkPost.CheckedChanged += new EventHandler(chkPost_CheckedChanged);
             this.DataSource = _DataSourceOriginal.Copy();
             SetNodeVisible();
         }

@@ -196,8 +196,10 @@ namespace Dorvitec.AccessRight
 
                 gridViewData.BestFitColumns();
 
+                FrForm.Dispose();
                 return true;
             }
+            FrForm.Dispose();
             return false;
         }
 

@@ -237,9 +237,9 @@ namespace Dorvitec.AccessRight
         private void InitBrand()
         {
             string[] brands = wsDorvitecGeneric.GetBrandListByUser(GlobalObject.UserID);
-            if (wsDorvitecModule.ReturnID < 0)
+            if (wsDorvitecGeneric.ReturnID < 0)
             {
-                XtraMessageBox.Show(wsDorvitecModule.ReturnMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                XtraMessageBox.Show(wsDorvitecGeneric.ReturnMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             DataRow dr = null;
@@ -817,6 +817,7 @@ namespace Dorvitec.AccessRight
             }
                 //关闭窗体
             mySelectDataFilterForm.Close();
+            mySelectDataFilterForm.Dispose();
         }
 
         private void bteAgentNo_Validated(object sender, EventArgs e)

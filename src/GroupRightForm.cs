@@ -351,6 +351,7 @@ namespace Dorvitec.AccessRight
                         else
                             Result = false;
                     }
+                    frm.Dispose();
                     break;
 
                  case "Close":
@@ -440,6 +441,7 @@ namespace Dorvitec.AccessRight
                 bteAgentNo.Text = dr["Customer_ID"].ToString().Trim() + "/" + dr["Customer_Abv"].ToString().Trim();
             }
             form.Close();
+            form.Dispose();
         }
 
         private void bteAgentNo_Validated(object sender, EventArgs e)

@@ -166,7 +166,7 @@ namespace Dorvitec.AccessRight
             bool currentSelect = ((DevExpress.XtraEditors.CheckEdit)sender).Checked;
 
             //判断gvChannelGroup里面是否有选择
-            SetControlEnabledBasisChannelGroup(dtChannelGroup, this.gvChannelGroup.GetRowHandle(this.gvChannelGroup.FocusedRowHandle), currentSelect);   
+            SetControlEnabledBasisChannelGroup(dtChannelGroup, this.gvChannelGroup.GetDataSourceRowIndex(this.gvChannelGroup.FocusedRowHandle), currentSelect);   
 
         }
         #endregion
@@ -1338,6 +1338,7 @@ namespace Dorvitec.AccessRight
 						txtUserName.Text = _OldUserName;
 						txtUserNo.Text = _OldUserNo;
 					}
+					f.Dispose();
 					break;
 				case "Close":
 					MainConsole.Close();
@@ -1397,6 +1398,7 @@ namespace Dorvitec.AccessRight
 			f.Customer_ID = bteCustomer_ID.Text;
 			f.ShowDialog();
 			bteCustomer_ID.Text = f.Customer_ID;
+			f.Dispose();
 		}
 
 		private void bteAgentNo_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -1417,6 +1419,7 @@ namespace Dorvitec.AccessRight
 				bteAgentNo.Text = dr["Customer_ID"].ToString().Trim() + "/" + dr["Customer_Abv"].ToString().Trim();
 			}
             f.Close();
+            f.Dispose();
 		}
 
         private void bteAgentNo_Validated(object sender, System.EventArgs e)
@@ -1454,6 +1457,7 @@ namespace Dorvitec.AccessRight
 				bteCompany.Text = dr["Company_ID"].ToString().Trim() + "/" + dr["Company_Abv"].ToString().Trim();
 			}
 			f.Close();
+			f.Dispose();
 		}
 
         private void bteCompany_Validated(object sender, System.EventArgs e)
@@ -1483,6 +1487,7 @@ namespace Dorvitec.AccessRight
                 OrganizationID = f.OrganizationID;
                 bteOrganizationID.Text = GenericObject.ConvertToString(f.Organization);
             }
+            f.Dispose();
         }
 	}
 }

@@ -136,11 +136,17 @@ namespace Torvoza.Controls
             }
 
             /// <summary>
-            /// 取得勾选的键值表
+            /// 取得勾选的键值表；withData 时取可选数据中勾选的整行
             /// </summary>
             public DataTable GetSelectedDataTable(bool withData)
             {
                 _View.PostEditor();
+                if (withData && _DataSource != null)
+                {
+                    DataTable rows = _DataSource.Clone();
+                    foreach (DataRow dr in _DataSource.Select()) if (_Selected.Contains(GenericObject.ConvertToString(dr[_KeyField]))) rows.ImportRow(dr);
+                    return rows;
+                }
                 DataTable dt = new DataTable();
                 dt.Columns.Add(_KeyField, typeof(string));
                 foreach (string key in _Selected) dt.Rows.Add(key);

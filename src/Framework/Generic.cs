@@ -83,7 +83,7 @@ namespace Dorvitec.Generic
             {
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    if (ConvertToString(dr[i]).Trim().Equals(i == 0 ? id : text.Trim(), StringComparison.OrdinalIgnoreCase))
+                    if (ConvertToString(dr[i]).Trim().Equals(i == 0 ? id : (text ?? "").Trim(), StringComparison.OrdinalIgnoreCase))
                         return ConvertToString(dr[0]).Trim() + "/" + ConvertToString(dr[1]).Trim();
                 }
             }

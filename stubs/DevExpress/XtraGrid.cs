@@ -348,11 +348,10 @@ namespace DevExpress.XtraGrid.Views.Base
             if (row != null) row.Delete();
         }
 
-        public int GetRowHandle(int dataSourceIndex)
+        public int GetDataSourceRowIndex(int rowHandle)
         {
-            if (_table == null || dataSourceIndex < 0 || dataSourceIndex >= _table.Rows.Count) return GridControl.InvalidRowHandle;
-            int i = IndexOf(_table.Rows[dataSourceIndex]);
-            return i >= 0 ? i : GridControl.InvalidRowHandle;
+            DataRow row = GetDataRow(rowHandle);
+            return row == null ? -1 : _table.Rows.IndexOf(row);
         }
 
         public void BestFitColumns()
